@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class aftergameglobalscript : MonoBehaviour {
+	public static string playerName;
+	public static int totalScore;
+}
