@@ -94,6 +94,7 @@ namespace UnityEngine
 			StartNew ();
 			foreach (MonoBehaviour script in Scripts ())
 				Send (script, "Update");
+			// Scripts made during Update start before OnGUI, as in Unity (a new probe's bar shows at once).
 			StartNew ();
 			// OnGUI comes twice, as in Unity: for the host's input event, then to draw the screen.
 			for (int pass = 0; pass < 2; pass++) {
