@@ -85,6 +85,7 @@ public class GameTests
 			Host.Do ("trigger Player collectible(Clone)");
 		Assert.DoesNotContain ("collectible", Do ("frames 240"));
 		Assert.Contains ("collectible(Clone) 5", Do ("frames 10"));
+		Assert.Equal (15, Of ("collectible(Clone)").position.z);
 	}
 
 	[Fact]

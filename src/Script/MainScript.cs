@@ -229,6 +229,7 @@ if (Time.realtimeSinceStartup - lastCPSTime > 1) {
             collectibleangle = (int)(Random.value*360);
                 coincounter = 5;
                 coinswrap = 5;
+                collectibleposition.z = 15;
             
             }
         if (coincounter > 0)
