@@ -139,7 +139,7 @@ theDeltaTime = 1f / frameRate;
     enemycounter = 0;
     coincounter = 0;
 	timevar = 0;
-	create = System.Boolean.Parse("true");
+	create = true;
 	counterleft = 0;
 	counterright = 0;
 	
@@ -191,8 +191,7 @@ if (Time.realtimeSinceStartup - lastCPSTime > 1) {
     } else {
         cyclesThisSecond++;
     }
-        bool soundOffValue = true;
-        if (optionsscript.soundoff == soundOffValue)
+        if (optionsscript.soundoff == true)
         audio.Stop();
         else if (!audio.isPlaying)
     	audio.Play();
@@ -333,7 +332,7 @@ if (Time.realtimeSinceStartup - lastCPSTime > 1) {
 			
                         Instantiate(sphere,sphereposition, transform.rotation);
 		        	}
-					else if (hero.audio.isPlaying == System.Boolean.Parse("true"))
+					else if (hero.audio.isPlaying == true)
 					{
 							hero.audio.Stop();
 					}
@@ -371,7 +370,7 @@ if (Time.realtimeSinceStartup - lastCPSTime > 1) {
 			
                         Instantiate(sphere,sphereposition, transform.rotation);
 		        	}
-					else if (hero.audio.isPlaying == System.Boolean.Parse("true"))
+					else if (hero.audio.isPlaying == true)
 					{
 							hero.audio.Stop();
 					}
@@ -416,7 +415,7 @@ if (Time.realtimeSinceStartup - lastCPSTime > 1) {
 			
                 Instantiate(sphere,sphereposition, transform.rotation);
 		    }
-			else if (hero.audio.isPlaying == System.Boolean.Parse("true"))
+			else if (hero.audio.isPlaying == true)
 		    {
 			    hero.audio.Stop();
 		    }
@@ -425,7 +424,7 @@ if (Time.realtimeSinceStartup - lastCPSTime > 1) {
            {
                upkey = false;
            }
-           if (leftkey == System.Boolean.Parse("true"))
+           if (leftkey == true)
            {
                cube.transform.Rotate(0, 0, 1);
 
@@ -436,7 +435,7 @@ if (Time.realtimeSinceStartup - lastCPSTime > 1) {
                    if(hero) hero.transform.Rotate(0, -1, 0,Space.World);
                }
            }
-           if (rightkey == System.Boolean.Parse("true"))
+           if (rightkey == true)
            {
                cube.transform.Rotate(0, 0, -1);
 
@@ -448,7 +447,7 @@ if (Time.realtimeSinceStartup - lastCPSTime > 1) {
                }
            }
 
-           if (leftkey == System.Boolean.Parse("false"))
+           if (leftkey == false)
            {
                if (counterleft > 0)
                {
@@ -457,7 +456,7 @@ if (Time.realtimeSinceStartup - lastCPSTime > 1) {
                    if(hero) hero.transform.Rotate(0, 3, 0,Space.World);
                }
            }
-           if (rightkey == System.Boolean.Parse("false"))
+           if (rightkey == false)
            {
                if (counterright > 0)
                {
@@ -482,8 +481,7 @@ if (Time.realtimeSinceStartup - lastCPSTime > 1) {
     
     public virtual void OnApplicationPause(bool pauseStatus)
     {
-        bool pausedValue = true;
-        if (pauseStatus == pausedValue)
+        if (pauseStatus == true)
         {
             pause = true;
             Time.timeScale = 0;

@@ -59,9 +59,7 @@ public class HighScoreObject : MonoBehaviour
 	
 	public virtual void Update()
 	{
-        bool soundOffValue = true;
-
-        if (optionsscript.soundoff == soundOffValue )
+        if (optionsscript.soundoff == true)
         audio.Stop();
         else if (!audio.isPlaying)
     	audio.Play();
