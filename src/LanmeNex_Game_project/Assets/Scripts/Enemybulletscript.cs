@@ -13,8 +13,7 @@ public class Enemybulletscript : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 		if (!MainScript.pause) {
-						float temp = transform.position.z - 0.35f;
-						transform.position = new Vector3 (transform.position.x, transform.position.y, temp);
+						transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z - 0.35f);
 
 						if (MainScript.leftkey)
 								angle += 2;
@@ -23,11 +22,9 @@ public class Enemybulletscript : MonoBehaviour {
 						if (angle > 360)
 								angle = 0;
 
-						float temp1 = 1.5f * Mathf.Cos (angle * 3.14f / 180);
-						transform.position = new Vector3 (temp1, transform.position.y, transform.position.z);
+						transform.position = new Vector3 (1.5f * Mathf.Cos (angle * 3.14f / 180), transform.position.y, transform.position.z);
 
-						float temp2 = 1.5f * Mathf.Sin (angle * 3.14f / 180);
-						transform.position = new Vector3 (transform.position.x, temp2, transform.position.z);
+						transform.position = new Vector3 (transform.position.x, 1.5f * Mathf.Sin (angle * 3.14f / 180), transform.position.z);
 
 						if (transform.position.z < -10) {
 								transform.active = false;

@@ -22,9 +22,7 @@ public class enemyscript : MonoBehaviour {
 						if (angle > 360)
 								angle = 0;
 
-						float temp1 = 1.5f * Mathf.Cos (angle * 3.14f / 180);
-						float temp2 = 1.5f * Mathf.Sin (angle * 3.14f / 180);
-						transform.position = new Vector3 (temp1, temp2, transform.position.z);
+						transform.position = new Vector3 (1.5f * Mathf.Cos (angle * 3.14f / 180), 1.5f * Mathf.Sin (angle * 3.14f / 180), transform.position.z);
 
 						firecounter += 1;
 						if (firecounter % 100 == 0)
